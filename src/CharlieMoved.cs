@@ -5,6 +5,8 @@ public partial class CharlieMoved : MonoBehaviour {
     /// Only the horizontal input feeds the animator here; this class moves nothing itself.
     /// </summary>
     public float SpeedMov = 1.0f;
+    Animator anim;
+    float x, y;
 
     void Start() {
         anim = GetComponent<Animator>();

@@ -2,6 +2,10 @@ using UnityEngine;
 
 public partial class CharlieMoved1 : MonoBehaviour {
     public float SpeedMov = 1.0f, JumpForce = 1.0f;
+    public Rigidbody rb;
+    Animator anim;
+    float x, y;
+    bool CanJump;
 
     void Start() {
         CanJump = false;

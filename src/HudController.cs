@@ -1,6 +1,9 @@
 using UnityEngine;
 
 public partial class HudController : MonoBehaviour {
+    public GameObject life1, life2, life3, life4;
+    int life;
+
     void Start() { Heart(); }
 
     void Update() {}

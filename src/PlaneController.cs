@@ -3,6 +3,7 @@ using UnityEngine;
 public partial class PlaneController : MonoBehaviour {
 
     public GameObject Flash;
+    public GameObject Steps, Wall, Jug, Ring;
 
     float contador;
 
@@ -11,6 +12,7 @@ public partial class PlaneController : MonoBehaviour {
     float distWall = -64.2f;
     float distSteps = -61.37f;
     int distJug = -5;
+    int distRing;
 
     // Utilizados para instanciar os objetos
     int i;

@@ -3,6 +3,10 @@ using UnityEngine;
 public partial class TigerLogic : MonoBehaviour {
     public float SpeedMov = 1.0f, JumpForce = 1.0f;
     private int life = 4;
+    public Rigidbody rb;
+    float x, y;
+    bool CanJump;
+    HudController hudController;
 
     void Start() { CanJump = false; }
 
