@@ -57,9 +57,10 @@ public class Level {
         Ring = Clones("Ring")[0];
         Jug = Clones("Jug")[0];
         return string.Join("\n", new[] { "Steps", "Wall", "Jug", "Ring" }.Select(name => {
-            var xs = Clones(name).Select(o => o.transform.position.x);
-            var t = Clones(name)[0].transform;
-            return $"{name}: {xs.Count()}, x {F(xs.Min())} to {F(xs.Max())}, one at {V(t.position)} turned {V(t.eulerAngles)}";
+            var all = Clones(name);
+            var xs = all.Select(o => o.transform.position.x);
+            var t = all[0].transform;
+            return $"{name}: {all.Length}, x {F(xs.Min())} to {F(xs.Max())}, one at {V(t.position)} turned {V(t.eulerAngles)}";
         }));
     }
 
@@ -68,12 +69,11 @@ public class Level {
         foreach (var word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries)) {
             if (word == "W")
                 Input.keysDown.Add(KeyCode.W);
-            else if (word == "ground" || word == "air") {
-                grounded = word == "ground";
-                if (!grounded) {
-                    Tiger.SendMessage("OnTriggerExit", Ground);
-                    Performer.SendMessage("OnTriggerExit", Ground);
-                }
+            else if (word == "ground")
+                grounded = true;
+            else if (word == "air") {
+                grounded = false;
+                Touch("OnTriggerExit");
             } else if ((word == "ring" || word == "jug") && Engine.scene.Contains(Tiger))
                 (word == "ring" ? Ring : Jug).SendMessage("OnCollisionEnter", new Collision { collider = Tiger.GetComponent<Collider>() });
             else if (word == "land")
@@ -81,14 +81,18 @@ public class Level {
             else if (float.TryParse(word, out var axis))
                 Input.axes["Horizontal"] = axis;
         }
-        if (grounded) {
-            Tiger.SendMessage("OnTriggerStay", Ground);
-            Performer.SendMessage("OnTriggerStay", Ground);
-        }
+        if (grounded)
+            Touch("OnTriggerStay");
         Frame();
         var flash = Clones("Flash").Select(o => V(o.transform.position)).FirstOrDefault("none");
         return $"{frame}: tiger {(Engine.scene.Contains(Tiger) ? Moved(Tiger) : "gone")}, hearts y {string.Join(" ", Hearts.Select(h => F(h.transform.position.y)))}, "
                + $"flash {flash}, ring x {F(Ring.transform.position.x)}, performer {Moved(Performer)} {Values(Performer)}, animated {Values(Animated)}";
+    }
+
+    // The tiger's and the performer's triggers against the ground.
+    void Touch(string message) {
+        Tiger.SendMessage(message, Ground);
+        Performer.SendMessage(message, Ground);
     }
 
     void Frame() {
