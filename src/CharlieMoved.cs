@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class CharlieMoved : MonoBehaviour {
+public class CharlieMoved : MonoBehaviour {
     /// <summary>
     /// Only the horizontal input feeds the animator here; this class moves nothing itself.
     /// </summary>

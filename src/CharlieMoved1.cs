@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class CharlieMoved1 : MonoBehaviour {
+public class CharlieMoved1 : MonoBehaviour {
     public float SpeedMov = 1.0f, JumpForce = 1.0f;
     public Rigidbody rb;
     Animator anim;

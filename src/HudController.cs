@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class HudController : MonoBehaviour {
+public class HudController : MonoBehaviour {
     public GameObject life1, life2, life3, life4;
     int life;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class PlaneController : MonoBehaviour {
+public class PlaneController : MonoBehaviour {
 
     public GameObject Flash;
     public GameObject Steps, Wall, Jug, Ring;

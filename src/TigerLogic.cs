@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class TigerLogic : MonoBehaviour {
+public class TigerLogic : MonoBehaviour {
     public float SpeedMov = 1.0f, JumpForce = 1.0f;
     private int life = 4;
     public Rigidbody rb;
