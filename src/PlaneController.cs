@@ -27,7 +27,7 @@ public class PlaneController : MonoBehaviour {
             Instantiate(Steps, new Vector3(distSteps, 4.8f, 25.47f),
                         Quaternion.identity);
             // 28 steps spaced 9.97 apart, starting at -61.37 and ending near 207.8.
-            distSteps += (9.97f);
+            distSteps += 9.97f;
             i++;
         }
         i = 1;
@@ -36,7 +36,7 @@ public class PlaneController : MonoBehaviour {
             Instantiate(Wall, new Vector3(distWall, 1.48f, 21.93f),
                         Quaternion.identity);
             // 63 walls spaced 4.39 apart, from -64.2 to about 208.
-            distWall += (4.39f);
+            distWall += 4.39f;
             i++;
         }
         i = 1;
